@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Media;
-using SLStylingCellsBgFg;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Xunit;
